@@ -21,9 +21,7 @@ public class Parallax : MonoBehaviour {
 		yTilt = -Input.acceleration.y;
 		
 		targetPos = new Vector3(originalPos.x + xTilt*sensitivity,originalPos.y + yTilt*sensitivity,originalPos.z);
-		// This lerps from originalPos each step, so offsets never build up: with sensitivity 1,
-		// smoothSpeed 0.01 and a tilt of 0.5, the camera moves 0.005 units.
-		this.gameObject.transform.position = Vector3.Lerp(originalPos, targetPos, smoothSpeed);
+		this.gameObject.transform.position = Vector3.Lerp(this.gameObject.transform.position, targetPos, smoothSpeed);
 		
 		//Look at Target
 		transform.LookAt(target.transform);

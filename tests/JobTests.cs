@@ -263,4 +263,14 @@ public class JobTests : SceneTest {
 			last = light.intensity;
 		}
 	}
+
+	[Fact]
+	public void ParallaxEasesTowardTheTilt () {
+		Tap ("Move");
+		Vector3 start = Camera ().position;
+		Run ("tilt 0.5,0,0");
+		Run ("frames 300");
+		Assert.True (Camera ().position.x - start.x > 0.4f * Get<Parallax> ("Main Camera").sensitivity);
+		Faces (Vector3.zero, Camera ());
+	}
 }
