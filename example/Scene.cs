@@ -309,7 +309,8 @@ public class Scene {
 
 	/// <summary>
 	/// Every value a command may change: each object's active state, each component's public
-	/// values as Unity's Inspector shows them, materials, the GUI label and the frame settings.
+	/// values as Unity's Inspector shows them, materials, the GUI label, the frame settings and the
+	/// accelerometer.
 	/// </summary>
 	Dictionary<string, string> Snapshot () {
 		Dictionary<string, string> values = new Dictionary<string, string> ();
@@ -337,6 +338,7 @@ public class Scene {
 		values["GUI label"] = GUI.labelText ?? "none";
 		values["QualitySettings vSyncCount"] = QualitySettings.vSyncCount.ToString ();
 		values["Application targetFrameRate"] = Application.targetFrameRate.ToString ();
+		Put (values, "Input acceleration", Input.acceleration);
 		return values;
 	}
 
