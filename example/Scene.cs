@@ -53,22 +53,22 @@ public class Scene {
 		camera.dustUISprite = UIButton<DustListener> ("Dust", 1, 0, camera);
 		camera.bloom = cam.AddComponent<Bloom> ();
 		camera.bloomAndLensFlares = cam.AddComponent<BloomAndLensFlares> ();
-		camera.flareHalf = Textures ("flare_half")[0];
-		camera.flareFull = Textures ("flare_full")[0];
+		camera.flareHalf = Blank ("flare_half");
+		camera.flareFull = Blank ("flare_full");
 		camera.flareUISprite = UIButton<FlareListener> ("Flare", 2, 0, camera);
 		camera.flickerRangeHalf = new Vector2 (0.5f, 1f);
 		camera.flickerRangeFull = new Vector2 (0.2f, 2f);
-		camera.lightOff = Textures ("light_off")[0];
-		camera.lightHalf = Textures ("light_half")[0];
-		camera.lightFull = Textures ("light_full")[0];
+		camera.lightOff = Blank ("light_off");
+		camera.lightHalf = Blank ("light_half");
+		camera.lightFull = Blank ("light_full");
 		camera.lightUISprite = UIButton<LightListener> ("Light", 3, 0, camera);
 		GameObject pointLight = Make ("Point Light", 0, 2, 0);
 		pointLight.AddComponent<Light> ();
 		camera.lightFlicker = pointLight.AddComponent<LightFlicker> ();
 		camera.moveAround = around;
 		camera.moveGyro = gyro;
-		camera.moveAroundSprite = Textures ("move_around")[0];
-		camera.moveGyroSprite = Textures ("move_gyro")[0];
+		camera.moveAroundSprite = Blank ("move_around");
+		camera.moveGyroSprite = Blank ("move_gyro");
 		camera.moveUISprite = UIButton<MoveListener> ("Move", 4, 0, camera);
 
 		// colours handler: fog and the two energy lines
@@ -84,9 +84,9 @@ public class Scene {
 		colors.pointLight = pointLight.GetComponent<Light> ();
 		colors.bokehParticles = camera.bokeh;
 		colors.dustParticles = camera.dust.AddComponent<ParticleSystemRenderer> ();
-		colors.lineOffSprite = Textures ("line_off")[0];
-		colors.lineOnSprite1 = Textures ("line1_on")[0];
-		colors.lineOnSprite2 = Textures ("line2_on")[0];
+		colors.lineOffSprite = Blank ("line_off");
+		colors.lineOnSprite1 = Blank ("line1_on");
+		colors.lineOnSprite2 = Blank ("line2_on");
 
 		// energy handler: the seven flows, the line particles and Flow4's sphere
 		energy.flow = new GameObject[7];
@@ -127,8 +127,8 @@ public class Scene {
 				f.SetValue (line, f.FieldType == typeof (GameObject) ? g : f.FieldType == typeof (ParticleSystem) ? p : (object)r);
 			}
 		}
-		line.Onn = Textures ("Onn")[0];
-		line.Offf = Textures ("Offf")[0];
+		line.Onn = Blank ("Onn");
+		line.Offf = Blank ("Offf");
 
 		// the camera point
 		CameraPoint point = Button ("CameraPoint", 1, 3).AddComponent<CameraPoint> ();
@@ -164,9 +164,9 @@ public class Scene {
 		type4.Sphare = new Mesh { name = "Sphere" };
 		type4.Star = new Mesh { name = "Star" };
 		type4.Heart = new Mesh { name = "Heart" };
-		type4.square = Textures ("square")[0];
-		type4.star = Textures ("star")[0];
-		type4.heart = Textures ("heart")[0];
+		type4.square = Blank ("square");
+		type4.star = Blank ("star");
+		type4.heart = Blank ("heart");
 
 		// the spinning objects
 		Make ("Spinner", 0, -3, 0).AddComponent<Rotate> ().isEnabled = true;
@@ -297,8 +297,12 @@ public class Scene {
 		return g.AddComponent<UISprite> ();
 	}
 
+	static Texture Blank (string name) {
+		return new Texture { name = name };
+	}
+
 	static Texture[] Textures (params string[] names) {
-		return Array.ConvertAll (names, n => new Texture { name = n });
+		return Array.ConvertAll (names, Blank);
 	}
 
 	Material Asset (string name) {
