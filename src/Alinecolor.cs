@@ -106,7 +106,7 @@ Aline.renderer.material.SetColor("_EmisColor",new Color32 (255, 0, 0, 0));
 						pc.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 255));
 						pc2.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 255));
 						light2.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 65));
-						sparkles.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 50, 235));
+						sparkles.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 235));
 						sparkles5.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 235));
 						Aline.renderer.material.SetColor("_EmisColor",new Color32 (80, 0, 210, 0)); 
 						fifth.renderer.material.SetColor("_TintColor", new Color32 (80, 80, 255, 65));

@@ -15,7 +15,7 @@ public class CameraPoint : MonoBehaviour {
 		
 		if (Physics.Raycast(theRay,out hitInfo)){
 			if((hitInfo.collider.gameObject.name)==("CameraPoint")){
-				theCam.transform.position = Vector3.Lerp(theTarget.position, theTarget.position, Time.deltaTime*.5f);
+				theCam.transform.position = Vector3.Lerp(theCam.transform.position, theTarget.position, Time.deltaTime*.5f);
 			}
 		}
 	}

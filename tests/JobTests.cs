@@ -217,9 +217,10 @@ public class JobTests : SceneTest {
 	}
 
 	[Fact]
-	public void CameraPointMovesTheCameraToTheTarget () {
+	public void CameraPointMovesTheCameraTowardTheTarget () {
+		Vector3 before = Camera ().position;
 		Tap ("CameraPoint");
-		Near (scene.Find ("Camera Point Target").transform.position, Camera ().position);
+		Near (Vector3.Lerp (before, scene.Find ("Camera Point Target").transform.position, Time.deltaTime * .5f), Camera ().position);
 	}
 
 	[Fact]
