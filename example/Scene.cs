@@ -101,7 +101,7 @@ public class Scene {
 		};
 		energy.flowParticlesA = new GameObject[] { Make ("Line 1 Sparkles", 0, 0, 5), Make ("Line 1 Light", 0, 0, 5) };
 		energy.flowParticlesB = new GameObject[] { Make ("Line 2 Sparkles", 0, 0, 5), Make ("Line 2 Light", 0, 0, 5) };
-		energy.sphere = energy.flow[3].AddComponent<MeshFilter> ();
+		energy.sphere = energy.flow[(int)Flow.Flow4].AddComponent<MeshFilter> ();
 		energy.sphereMesh = new Mesh[] { new Mesh { name = "Flow4 Mesh 0" }, new Mesh { name = "Flow4 Mesh 1" }, new Mesh { name = "Flow4 Mesh 2" } };
 		energy.sphere.mesh = energy.sphereMesh[0];
 		energy.flow4Sprite = Textures ("flow4_0", "flow4_1", "flow4_2");

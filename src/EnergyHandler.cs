@@ -38,8 +38,7 @@ public class EnergyHandler : MonoBehaviour {
 	
 	void SwitchFlow4 () {
 		sphere.mesh = sphereMesh [flow4index];
-		// Index 3 is written out rather than taken from Flow.Flow4, so the two must agree.
-		UISpriteFlow[3].spriteName = flow4Sprite [flow4index].name;
+		UISpriteFlow[(int)Flow.Flow4].spriteName = flow4Sprite [flow4index].name;
 		flow4index++;
 		if (flow4index > 2) {
 			flow4index = 0;
